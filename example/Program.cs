@@ -40,7 +40,7 @@ Console.WriteLine($"Update + GetModel({ann}): {m.ID}, {m.VipNum}, {m.TrueName}, 
 Print("GetList(\"Sex=1\")", dal.GetList("Sex=1"));
 Print("GetList(\"\") (blank condition)", dal.GetList(""));
 Print("GetList(1, \"\", \"ID desc\")", dal.GetList(1, "", "ID desc"));
-Print("GetList(\"ID\", 1, 2, \"\") (page 2 of 1)", dal.GetList("ID", 1, 2, ""));
+Print("GetList(\"ID\", 1, 2, \"\") (page 2, one row a page)", dal.GetList("ID", 1, 2, ""));
 
 dal.Delete(bob);
 Console.WriteLine($"Delete({bob}) -> Exists: {dal.Exists(bob)}, GetModel is null: {dal.GetModel(bob) == null}");
