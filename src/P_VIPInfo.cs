@@ -302,7 +302,7 @@ namespace MelvoTra.DAL{
 					model.ID=int.Parse(ds.Tables[0].Rows[0]["ID"].ToString());
 				}
 				model.VipNum=ds.Tables[0].Rows[0]["VipNum"].ToString();
-				model.Password=ds.Tables[0].Rows[0]["Password"].ToString();
+				model.Password=Maticsoft.DBUtility.DESEncrypt.Decrypt(ds.Tables[0].Rows[0]["Password"].ToString());
 				model.TrueName=ds.Tables[0].Rows[0]["TrueName"].ToString();
 				if(ds.Tables[0].Rows[0]["Sex"].ToString()!="")
 				{
@@ -354,7 +354,7 @@ namespace MelvoTra.DAL{
 		public MelvoTra.Model.P_VIPInfo GetModel(string VipNum)
 		{
 			System.Text.StringBuilder strSql=new System.Text.StringBuilder();
-			strSql.Append("select  top 1 VipNum,Password,TrueName,Sex,Questions,Answers,Email,AdvancePayment,Activate,LoadDate,RecentDate from P_VIPInfo ");
+			strSql.Append("select  top 1 ID,VipNum,Password,TrueName,Sex,Questions,Answers,Email,AdvancePayment,Activate,LoadDate,RecentDate from P_VIPInfo ");
 			strSql.Append(" where VipNum=@VipNum ");
 			System.Data.SqlClient.SqlParameter[] parameters = {
 					new System.Data.SqlClient.SqlParameter("@VipNum", System.Data.SqlDbType.VarChar,50)			};
@@ -364,8 +364,12 @@ namespace MelvoTra.DAL{
 			System.Data.DataSet ds=Maticsoft.DBUtility.DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
+				if(ds.Tables[0].Rows[0]["ID"].ToString()!="")
+				{
+					model.ID=int.Parse(ds.Tables[0].Rows[0]["ID"].ToString());
+				}
 				model.VipNum=ds.Tables[0].Rows[0]["VipNum"].ToString();
-				model.Password=ds.Tables[0].Rows[0]["Password"].ToString();
+				model.Password=Maticsoft.DBUtility.DESEncrypt.Decrypt(ds.Tables[0].Rows[0]["Password"].ToString());
 				model.TrueName=ds.Tables[0].Rows[0]["TrueName"].ToString();
 				if(ds.Tables[0].Rows[0]["Sex"].ToString()!="")
 				{

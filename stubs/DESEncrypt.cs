@@ -22,5 +22,17 @@ namespace Maticsoft.DBUtility{
 				return Convert.ToBase64String(des.EncryptCbc(Encoding.UTF8.GetBytes(Text), Key));
 			}
 		}
+
+		/// <summary>
+		/// 解密Base64字符串
+		/// </summary>
+		public static string Decrypt(string Text)
+		{
+			using (DES des = DES.Create())
+			{
+				des.Key = Key;
+				return Encoding.UTF8.GetString(des.DecryptCbc(Convert.FromBase64String(Text), Key));
+			}
+		}
 	}
 }

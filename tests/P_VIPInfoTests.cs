@@ -39,7 +39,7 @@ namespace MelvoTra.Tests
 		public void Add_ReturnsNewId_AndStoresPasswordEncrypted()
 		{
 			Assert.Equal(new[] { 1, 2 }, new[] { ann, bob });
-			string stored = dal.GetModel(ann).Password;
+			string stored = dal.GetList("ID=" + ann).Tables[0].Rows[0]["Password"].ToString();
 			Assert.NotEqual("secret", stored);
 			Assert.NotEqual("", stored);
 		}
@@ -128,6 +128,13 @@ namespace MelvoTra.Tests
 			dal.UpdateActivate("V2001", true);
 			Assert.True(dal.Exists("V2001", "other", true));
 			Assert.Equal("Bob", dal.GetModel(bob).TrueName);
+
+			Model.P_VIPInfo loaded = dal.GetModel("V1002");
+			loaded.Email = "bob@new.example.com";
+			loaded.Activate = true;
+			dal.Update(loaded);
+			Assert.Equal("bob@new.example.com", dal.GetModel(bob).Email);
+			Assert.True(dal.Exists("V1002", "hunter2", true));
 		}
 
 		[Fact]
